@@ -39,6 +39,44 @@ public abstract class GameTest : IDisposable
         return Host.Find(path).activeInHierarchy;
     }
 
+    /// <summary>The items that show on a character, such as "Pants3".</summary>
+    protected static string Worn(string character)
+    {
+        Transform t = Host.Find(character).transform;
+        System.Collections.Generic.List<string> worn = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < t.childCount; i++)
+            if (t.GetChild(i).gameObject.activeSelf && t.GetChild(i).name != "Base") worn.Add(t.GetChild(i).name);
+        return string.Join(" ", worn);
+    }
+
+    protected static string Tint(string path)
+    {
+        return Host.Colour(Host.Get<SpriteRenderer>(path).color);
+    }
+
+    /// <summary>What the scripts print while the action runs (sounds, ads, addresses opened).</summary>
+    protected static string Printed(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
+    }
+
+    protected static void Pick(int part, int item)
+    {
+        Cc.SelectedButton(part);
+        Host.Get<SelectionImage>("Selection").OnClickButton(item);
+    }
+
     public void Dispose()
     {
         Directory.Delete(data, true);
