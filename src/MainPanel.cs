@@ -11,7 +11,7 @@ public class MainPanel : MonoBehaviour
    
     void Start()
     {
-
+        StartCoroutine("CheckHand");
     }
 
 

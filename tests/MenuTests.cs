@@ -20,4 +20,22 @@ public class MenuTests : GameTest
         Host.Wait(3.1f);
         Assert.False(Shows("Canvas/Loading"));
     }
+
+    [Fact]
+    public void TheHandHintShowsEveryFiveSecondsAndSkipsARoundWhenAsked()
+    {
+        OpenGame();
+        Host.Wait(4.9f);
+        Assert.False(Shows("MainPanel/Hand"));
+        Host.Wait(0.2f);
+        Assert.True(Shows("MainPanel/Hand"));
+        Host.Wait(2.8f);
+        Assert.False(Shows("MainPanel/Hand"));
+        Host.Get<MainPanel>("MainPanel").isHand = false;
+        Host.Wait(2.5f);
+        Assert.False(Shows("MainPanel/Hand"));
+        Assert.True(Host.Get<MainPanel>("MainPanel").isHand);
+        Host.Wait(5f);
+        Assert.True(Shows("MainPanel/Hand"));
+    }
 }
