@@ -966,6 +966,8 @@ public class GameManager : MonoBehaviour
 	public void Share()
 	{
 		string tempPath1 = Application.persistentDataPath + "/shareImage";
+		// On a phone the capture lands in persistentDataPath, at tempPath1.
+		ScreenCapture.CaptureScreenshot("shareImage");
 	}
 	public void edit()
 	{

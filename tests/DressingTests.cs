@@ -258,6 +258,15 @@ public class DressingTests : GameTest
     }
 
     [Fact]
+    public void SharingWritesTheFinishedLook()
+    {
+        Gm.StartNewGame(1);
+        Gm.NextChar();
+        Host.Run("tap GameManager Share");
+        Assert.True(System.IO.File.Exists(data + "/shareImage"));
+    }
+
+    [Fact]
     public void TheConnectionCheckReadsOffline()
     {
         Cc.IsNet = true;
