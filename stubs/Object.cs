@@ -24,9 +24,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            go.keptOnLoad = true;
+            ((GameObject)target).keptOnLoad = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
