@@ -97,8 +97,9 @@ public static class Scenes
         foreach (GameObject button in gm.buttom) button.AddComponent<Animator>().enabled = false;
         mainPanel.AddComponent<MainPanel>().hand = Make("Hand", mainPanel, false);
 
+        // The menu's frame, which hides while a finished look is shown; the editing controls stay in Menu.
+        gm.ManuPanel = Make("MenuFrame", canvasObject);
         GameObject menu = Make("Menu", canvasObject);
-        gm.ManuPanel = menu;
         cc.UIButtons = Many(menu, "Category", 16);
         foreach (GameObject button in cc.UIButtons) button.AddComponent<Image>();
         cc.wsip = Make("Swap", menu, false);

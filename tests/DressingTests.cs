@@ -238,6 +238,7 @@ public class DressingTests : GameTest
         Gm.NextChar();
         Assert.True(Shows("Canvas/HUD/Share"));
         Assert.True(Shows("Canvas/HUD/Edit"));
+        Assert.False(Shows("Canvas/MenuFrame"));
         Assert.Equal(4, PlayerPrefs.GetInt("locks"));
         Assert.Equal(RenderMode.ScreenSpaceCamera, Cc.can.renderMode);
         Host.Wait(5.1f);
