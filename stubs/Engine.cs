@@ -216,7 +216,7 @@ namespace UnityEngine
             return loading;
         }
 
-        internal static void Load(string name)
+        internal static void LoadLater(string name)
         {
             pendingScene = sceneNames[name];
         }
@@ -263,7 +263,7 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName)
         {
-            Engine.Load(sceneName);
+            Engine.LoadLater(sceneName);
         }
 
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
