@@ -333,7 +333,6 @@ public class GameManager : MonoBehaviour
 				OptionNumGloves = OptionNum;
 			}
 		}
-		// Character 2 has no gloves branch here, so part 14 shows nothing for it.
 		if (chr == 2 && OptionNum != -1)
 		{
 
@@ -485,6 +484,17 @@ public class GameManager : MonoBehaviour
 				}
 				AccessChar2[OptionNum].SetActive(true);
 				OptionNumAccess = OptionNum;
+			}
+			if (Bodypart == 14)
+			{
+				colorPalet[0].SetActive(true);
+				colorPalet[1].SetActive(true);
+				for (int i = 0; i < GlovesChar2.Length; i++)
+				{
+					GlovesChar2[i].SetActive(false);
+				}
+				GlovesChar2[OptionNum].SetActive(true);
+				OptionNumGloves = OptionNum;
 			}
 		}
 	}
@@ -994,7 +1004,7 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void SwipLayer()
 	{
-		int x = CanvasControler.GetComponent<CanvasController>().SelectButon;
+		int x = CanvasControler.GetComponent<CanvasController>().character;
 		if (x == 1)
 		{
 			// Only character 1 arrays are used when x is 1, and only character 2 arrays when x is
