@@ -36,10 +36,11 @@ public class CaptureAndSaveScreen : MonoBehaviour
 	public void TakeScreenShot()
 	{
 		print("inside");
-		// Nothing happens unless checker is set. It is cleared only after the one-second wait, so
-		// taps during that wait each start another save.
+		// Nothing happens unless checker is set. It is cleared at once, so taps during the
+		// one-second wait start no other save.
 		if (checker)
 		{
+			checker = false;
 			print("inside");
 
 			panel.SetActive(false);
@@ -113,7 +114,7 @@ public class CaptureAndSaveScreen : MonoBehaviour
         yield return new WaitForSeconds(1);
 
         // This reads the counter already raised in TakeScreenShot, so i matches the number in
-        // FILENAME_PREFIX. Another tap during the wait changes both the counter and that field.
+        // FILENAME_PREFIX.
         int i = PlayerPrefs.GetInt("GirlNum");
 
         string gameName = Application.productName;
