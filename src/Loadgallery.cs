@@ -165,6 +165,13 @@ public class LoadGallery : MonoBehaviour
 
             texture.LoadImage(bytes);
 
+            // Frees the texture and sprites that an earlier pass loaded into this slot.
+            if (img[count].sprite != null)
+            {
+                Destroy(img[count].sprite.texture);
+                Destroy(img[count].sprite);
+                Destroy(imgMain[count].sprite);
+            }
             img[count].sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
 
 
@@ -278,6 +285,13 @@ public class LoadGallery : MonoBehaviour
 
             texture.LoadImage(bytes);
 
+            // Frees the texture and sprites that an earlier pass loaded into this slot.
+            if (img[count].sprite != null)
+            {
+                Destroy(img[count].sprite.texture);
+                Destroy(img[count].sprite);
+                Destroy(imgMain[count].sprite);
+            }
             img[count].sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
 
 

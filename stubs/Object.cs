@@ -14,13 +14,27 @@ namespace UnityEngine
     public class Object
     {
         string objectName;
+        internal bool destroyed;
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
         public static void Destroy(Object obj)
         {
             GameObject go = obj as GameObject;
             if (go != null) Engine.Destroy(go);
+            else if (obj != null) obj.destroyed = true;
         }
+
+        /// <summary>As in Unity, a destroyed object equals null.</summary>
+        public static bool operator ==(Object a, Object b)
+        {
+            if (ReferenceEquals(a, null)) return ReferenceEquals(b, null) || b.destroyed;
+            if (ReferenceEquals(b, null)) return a.destroyed;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+        public override bool Equals(object other) { return base.Equals(other); }
+        public override int GetHashCode() { return base.GetHashCode(); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -41,7 +55,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool keptOnLoad;
-        internal bool destroyed;
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }

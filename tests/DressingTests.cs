@@ -201,17 +201,19 @@ public class DressingTests : GameTest
         }
     }
 
-    [Fact]
-    public void SwappingLayersTradesPantsAndShirtsAndBack()
+    [Theory]
+    [InlineData(1, "Girl")]
+    [InlineData(2, "Boy")]
+    public void SwappingLayersTradesPantsAndShirtsAndBack(int chr, string name)
     {
-        Gm.StartNewGame(1);
+        Gm.StartNewGame(chr);
         Pick(1, 3);
         Gm.SwipLayer();
-        Assert.Equal("shirt", Host.Get<SpriteRenderer>("Girl/Pants3").sortingLayerName);
-        Assert.Equal("pent", Host.Get<SpriteRenderer>("Girl/Shirt0").sortingLayerName);
+        Assert.Equal("shirt", Host.Get<SpriteRenderer>(name + "/Pants3").sortingLayerName);
+        Assert.Equal("pent", Host.Get<SpriteRenderer>(name + "/Shirt0").sortingLayerName);
         Gm.SwipLayer();
-        Assert.Equal("pent", Host.Get<SpriteRenderer>("Girl/Pants3").sortingLayerName);
-        Assert.Equal("shirt", Host.Get<SpriteRenderer>("Girl/Shirt0").sortingLayerName);
+        Assert.Equal("pent", Host.Get<SpriteRenderer>(name + "/Pants3").sortingLayerName);
+        Assert.Equal("shirt", Host.Get<SpriteRenderer>(name + "/Shirt0").sortingLayerName);
     }
 
     [Theory]

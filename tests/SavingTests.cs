@@ -74,6 +74,8 @@ public class SavingTests : GameTest
         Gm.ColorChangeHairs("001002003");
         Pick(12, 4);
         Gm.ColorChangeHairs("007008009");
+        Pick(14, 2);
+        Gm.ColorChangeHairs("004005006");
         Pick(9, 1);
         Pick(6, 2);
         Gm.ColorChangeHairs("050050050");
@@ -89,7 +91,8 @@ public class SavingTests : GameTest
         Assert.Equal("Second", Host.Get<Text>("Gallery/Pic3/Name").text);
         Assert.Equal(640f, Host.Get<Image>("MainPanel/Pic2").sprite.rect.height);
         Host.Run("click Gallery/Pic2");
-        Assert.Equal("Eyes2 Nose1 Pants3 Wings4", Worn(name));
+        Assert.Equal("Eyes2 Nose1 Pants3 Wings4 Gloves2", Worn(name));
+        Assert.Equal("004005006", Tint(name + "/Gloves2"));
         Assert.Equal("100000000", Tint(name + "/Pants3"));
         Assert.Equal("001002003", Tint(name + "/Eyes2/Iris"));
         Assert.Equal("007008009", Tint(name + "/Wings4"));
@@ -145,6 +148,8 @@ public class SavingTests : GameTest
         Gm.ShowGallery();
         Engine.Frame();
         ClickPicture ben = Host.Get<ClickPicture>("Gallery/Pic2");
+        Sprite loaded = Host.Get<Image>("Gallery/Pic2").sprite;
+        Texture2D texture = loaded.texture;
         ben.ShowDeletePanel();
         Assert.True(Shows("Gallery/Pic2/Delete"));
         ben.NoDelete();
@@ -160,6 +165,7 @@ public class SavingTests : GameTest
         Assert.False(Shows("Gallery/Pic2"));
         Host.Wait(1.2f);
         Assert.Equal("Carl", Host.Get<Text>("Gallery/Pic2/Name").text);
+        Assert.True(loaded == null && texture == null);
         Assert.True(Shows("Gallery/Pic2"));
         Assert.False(Shows("Gallery/Pic3"));
     }
