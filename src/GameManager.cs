@@ -216,9 +216,13 @@ public class GameManager : MonoBehaviour
 				HairsChar1[OptionNum].SetActive(true);
 				OptionNumHairs = OptionNum;
 				// Hair and scarf item 3 exclude each other for character 1: choosing hair hides
-				// that scarf, and choosing that scarf hides all hair below and clears
-				// OptionNumHairs.
+				// that scarf and clears OptionNumScarf if it held it, and choosing that scarf hides
+				// all hair below and clears OptionNumHairs.
 				ScarfChar1[3].SetActive(false);
+				if (OptionNumScarf == 3)
+				{
+					OptionNumScarf = -1;
+				}
 			}
 			if (Bodypart == 5)
 			{

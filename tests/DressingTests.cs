@@ -147,6 +147,7 @@ public class DressingTests : GameTest
         Assert.Equal(-1, Gm.OptionNumHairs);
         Pick(4, 1);
         Assert.Equal("Hair1", Worn("Girl"));
+        Assert.Equal(-1, Gm.OptionNumScarf);
         Pick(11, 2);
         Assert.Equal("Hair1 Scarf2", Worn("Girl"));
     }
