@@ -5,18 +5,18 @@
 /// </summary>
 public enum ChangeColor
 {
-    BeardColor = 0,
-    PupilColor = 1,
-    IslectrColor = 2,
-    SideHairColor = 3,
+    BodyColor = 0,
+    PantsColor = 1,
+    ShirtColor = 2,
+    ShoesColor = 3,
     HairColor = 4,
     EyeColor = 5,
     BackGroundColor = 6,
     BrowsColor = 7,
-    EyeBoxColor = 8,
+    MouthColor = 8,
     NoseColor = 9,
     GlasColor = 10,
-    ScarColor = 11,
+    ScarfColor = 11,
     WingsColor = 12,
     AccsColor = 13,
     GloColor = 14

@@ -86,12 +86,12 @@ public class ClickPicture : MonoBehaviour
             {
                 // For each slot, SelectButon is set first, then OptionNum, then Replacement, then
                 // the colour. This keeps every call in the block on the same slot.
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.PupilColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.PantsColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
 
                  PC = PlayerPrefs.GetString("Girl" + Number + "PC");
-                // Writes the stored pupil colour to the log.
+                // Writes the stored pants colour to the log.
                 print("color is " + PC);
                 // An empty string means no colour was saved for this slot. The option is still
                 // applied, but the colour is left as it is.
@@ -104,7 +104,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Girl" + Number + "S");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.IslectrColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShirtColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                  PC = PlayerPrefs.GetString("Girl" + Number + "SC");
@@ -128,7 +128,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Girl" + Number + "SH");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.SideHairColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShoesColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                  PC = PlayerPrefs.GetString("Girl" + Number + "SHC");
@@ -161,7 +161,7 @@ public class ClickPicture : MonoBehaviour
                     GameManager.GetComponent<GameManager>().ColorChangeHairs(PC);
                 }
             }
-            // The brows, nose, beard and "M" slots restore only an option. No colour key is read
+            // The brows, nose, body and mouth slots restore only an option. No colour key is read
             // for them.
             a = PlayerPrefs.GetInt("Girl" + Number + "BR");
             if (a > -1)
@@ -180,14 +180,14 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Girl" + Number + "B");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.BeardColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.BodyColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
             }
             a = PlayerPrefs.GetInt("Girl" + Number + "M");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.EyeBoxColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.MouthColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
             }
@@ -203,7 +203,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Girl" + Number + "SCAR");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ScarColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ScarfColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                 PC = PlayerPrefs.GetString("Girl" + Number + "SCARC");
@@ -278,7 +278,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Boy" + Number + "P");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.PupilColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.PantsColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                 PC = PlayerPrefs.GetString("Boy" + Number + "PC");
@@ -294,7 +294,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Boy" + Number + "S");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.IslectrColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShirtColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                 PC = PlayerPrefs.GetString("Boy" + Number + "SC");
@@ -318,7 +318,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Boy" + Number + "SH");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.SideHairColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShoesColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                 PC = PlayerPrefs.GetString("Boy" + Number + "SHC");
@@ -368,14 +368,14 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Boy" + Number + "B");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.BeardColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.BodyColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
             }
             a = PlayerPrefs.GetInt("Boy" + Number + "M");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.EyeBoxColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.MouthColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
             }
@@ -389,7 +389,7 @@ public class ClickPicture : MonoBehaviour
             a = PlayerPrefs.GetInt("Boy" + Number + "SCAR");
             if (a > -1)
             {
-                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ScarColor;
+                CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ScarfColor;
                 GameManager.GetComponent<GameManager>().OptionNum = a;
                 GameManager.GetComponent<GameManager>().Replacement();
                 PC = PlayerPrefs.GetString("Boy" + Number + "SCARC");
