@@ -85,7 +85,6 @@ public class GameManager : MonoBehaviour
 	public string BaseColor = "000000000";
 	private GameObject CanvasControler;
 	private SoundController sc;
-	ScreenShotTake CAS;
 	public GameObject share;
 	ScreenShotTake SST;
 
@@ -122,7 +121,6 @@ public class GameManager : MonoBehaviour
 		BaseColor = "255255255";
 		CanvasControler = GameObject.FindGameObjectWithTag("CanvasController");
 		sc = FindObjectOfType<SoundController>();
-		CAS = FindObjectOfType<ScreenShotTake>();
 		// Hides the loading screen three seconds after start.
 		Invoke("PanelDisable", 3f);
 		SST = FindObjectOfType<ScreenShotTake>();
@@ -147,7 +145,7 @@ public class GameManager : MonoBehaviour
 	{
 		// Marks the outfit as edited, so HomePanelShow asks before leaving instead of loading the
 		// home scene at once.
-		CAS.checker = true;
+		SST.checker = true;
 		// Palettes are hidden by default and re-shown only for parts that can be recoloured; body,
 		// brows, mouth and nose leave them hidden.
 		colorPalet[0].SetActive(false);
@@ -518,11 +516,11 @@ public class GameManager : MonoBehaviour
 		colorPalet[1].SetActive(false);
 		// The "locks" count grows by one per finished stage and stops at 4; a fresh install reads
 		// 0.
-		int previouspiece = PlayerPrefs.GetInt("locks");
-		if (previouspiece < 4)
+		int locks = PlayerPrefs.GetInt("locks");
+		if (locks < 4)
 		{
-			previouspiece++;
-			PlayerPrefs.SetInt("locks", previouspiece);
+			locks++;
+			PlayerPrefs.SetInt("locks", locks);
 		}
 		CanvasControler.GetComponent<CanvasController>().position = 1;
 		sc.ButtonClickPlay();
@@ -552,9 +550,6 @@ public class GameManager : MonoBehaviour
 		NextButtons[1].SetActive(true);
 
 		can.renderMode = RenderMode.ScreenSpaceOverlay;
-
-		int GeneratechrNum = CanvasControler.GetComponent<CanvasController>().character;
-		CanvasControler.GetComponent<CanvasController>().character = GeneratechrNum;
 	}
 	void SetBack()
 	{
@@ -829,7 +824,6 @@ public class GameManager : MonoBehaviour
 			if (Bodypart == 4)
 			{
 				HairsChar1[OptionNum].GetComponent<SpriteRenderer>().color = new Color32(redbyte, greenbyte, bluebyte, 255);
-				HairsChar1[OptionNum].GetComponent<SpriteRenderer>().color = new Color32(redbyte, greenbyte, bluebyte, 255);
 				OptionNumHairsC = color;
 				print("inside change color hair");
 			}
@@ -897,7 +891,6 @@ public class GameManager : MonoBehaviour
 			if (Bodypart == 4)
 			{
 				HairsChar2[OptionNum].GetComponent<SpriteRenderer>().color = new Color32(redbyte, greenbyte, bluebyte, 255);
-				HairsChar2[OptionNum].GetComponent<SpriteRenderer>().color = new Color32(redbyte, greenbyte, bluebyte, 255);
 				OptionNumHairsC = color;
 				print("inside change color hair");
 			}
@@ -961,7 +954,6 @@ public class GameManager : MonoBehaviour
 		float blue = int.Parse(color1);
 		print(blue);
 		int chr = CanvasControler.GetComponent<CanvasController>().character;
-		int Bodypart = CanvasControler.GetComponent<CanvasController>().SelectButon;
 		byte redbyte = (byte)red;
 		byte greenbyte = (byte)green;
 		byte bluebyte = (byte)blue;
@@ -979,8 +971,7 @@ public class GameManager : MonoBehaviour
 	}
 	public void Share()
 	{
-		string tempPath1 = Application.persistentDataPath + "/shareImage";
-		// On a phone the capture lands in persistentDataPath, at tempPath1.
+		// On a phone the capture lands in persistentDataPath, as "shareImage".
 		ScreenCapture.CaptureScreenshot("shareImage");
 	}
 	public void edit()
@@ -991,10 +982,6 @@ public class GameManager : MonoBehaviour
 		editButton.SetActive(false);
 		sc.ButtonClickPlay();
 		sc.LevelComplete();
-		can.renderMode = RenderMode.ScreenSpaceOverlay;
-
-		int GeneratechrNum = CanvasControler.GetComponent<CanvasController>().character;
-		CanvasControler.GetComponent<CanvasController>().character = GeneratechrNum;
 		can.renderMode = RenderMode.ScreenSpaceOverlay;
 		NextButtons[0].SetActive(false);
 		// Cancels the pending NextStageOpen so the next button and overlay switch do not appear
@@ -1008,11 +995,11 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public void SwipLayer()
 	{
-		int x = CanvasControler.GetComponent<CanvasController>().character;
-		if (x == 1)
+		int chr = CanvasControler.GetComponent<CanvasController>().character;
+		if (chr == 1)
 		{
-			// Only character 1 arrays are used when x is 1, and only character 2 arrays when x is
-			// 2.
+			// Only character 1 arrays are used when chr is 1, and only character 2 arrays when chr
+			// is 2.
 			if (PentsChar1[OptionNum].GetComponent<SpriteRenderer>().sortingLayerName == "pent")
 			{
 				for (int i = 0; i < 10; i++)
@@ -1036,7 +1023,7 @@ public class GameManager : MonoBehaviour
 				}
 			}
 		}
-		if (x == 2)
+		if (chr == 2)
 		{
 			if (ShirtsChar2[OptionNum].GetComponent<SpriteRenderer>().sortingLayerName == "pent")
 			{
