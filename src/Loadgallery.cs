@@ -142,9 +142,6 @@ public class LoadGallery : MonoBehaviour
         print("inside loader loop" + count + url);
 
 
-        string gameName = Application.productName;
-
-
         string fileName = Path.Combine(Application.persistentDataPath, url);//path 
 
 
@@ -190,8 +187,8 @@ public class LoadGallery : MonoBehaviour
             // '?' leaves only one element, and splits[1] then throws.
             string[] splits = fileName.Split(new char[] { '?' });
 
-            Names[count].text = splits[1].ToString();
-            fileIS.text = fileName.ToString();
+            Names[count].text = splits[1];
+            fileIS.text = fileName;
             MainImg[count].SetActive(true);
 
 
@@ -262,9 +259,6 @@ public class LoadGallery : MonoBehaviour
         print("inside loader loop" + count + url);
 
 
-        string gameName = Application.productName;
-
-
         string fileName = Path.Combine(Application.persistentDataPath, url);//path 
 
 
@@ -314,8 +308,8 @@ public class LoadGallery : MonoBehaviour
 
             string[] splits = fileName.Split(new char[] { '?' });
 
-            Names[count].text = splits[1].ToString();
-            fileIS.text = fileName.ToString();
+            Names[count].text = splits[1];
+            fileIS.text = fileName;
 
 
 
