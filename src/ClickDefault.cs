@@ -162,8 +162,8 @@ public class ClickDefault : MonoBehaviour {
         SST.checker = false;
         // The tutorial shows while the stored flag is not 1; a missing key reads as 0, so it
         // appears on the first run and is then stored as 1.
-        int num1 = PlayerPrefs.GetInt("tatorial");
-        if (num1!=1)
+        int tatorial = PlayerPrefs.GetInt("tatorial");
+        if (tatorial!=1)
         {
             print("skdlasjd");
             // The palettes are opened through GameManager's own array, not the canvas's

@@ -42,11 +42,11 @@ public class MoveSelection : MonoBehaviour, IDragHandler, IBeginDragHandler, IEn
 
     public void OnEndDrag(PointerEventData data)
     {
-        var chech = transform.position.x - startPos.x;
-        print(chech);
+        var distance = transform.position.x - startPos.x;
+        print(distance);
         // Only a drag more than 125 units to the right picks this option. Any other drop just
         // snaps it back.
-        if (chech > 125)
+        if (distance > 125)
         {
             GameManager.GetComponent<GameManager>().OptionNum = myNumber;
             GameManager.GetComponent<GameManager>().Replacement();

@@ -30,7 +30,7 @@ public class ScreenShotTake : MonoBehaviour
     /// Static, so the count of rating-prompt dismissals survives scene reloads for the rest of the
     /// session.
     /// </summary>
-    static int nCount;
+    static int refusals;
 
     // Use this for initialization
     void Start()
@@ -40,7 +40,7 @@ public class ScreenShotTake : MonoBehaviour
         
 
         // Restores the Never button in a reloaded scene once the prompt has been dismissed twice.
-        if (nCount > 1)
+        if (refusals > 1)
         {
             NeverButton.SetActive(true);
         }
@@ -262,9 +262,9 @@ public class ScreenShotTake : MonoBehaviour
     public void RateNo()
     {
         RateUs.SetActive(false);
-        nCount++;
+        refusals++;
         // Never becomes available from the second dismissal onward.
-        if (nCount > 1)
+        if (refusals > 1)
         {
             NeverButton.SetActive(true);
         }
