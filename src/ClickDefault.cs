@@ -45,48 +45,48 @@ public class ClickDefault : MonoBehaviour {
 
             // Each step sets the category in SelectButon, then the choice in OptionNum, then
             // applies it; Replacement reads both, so the order within a step matters.
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 1;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.PantsColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 3;
             this.GameManager.GetComponent<GameManager>().Replacement();
             // Hair colour strings are nine digits, read as three three-digit groups.
             this.GameManager.GetComponent<GameManager>().ColorChangeHairs("110043002");
 
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 2;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShirtColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 8;
             this.GameManager.GetComponent<GameManager>().Replacement();
             this.GameManager.GetComponent<GameManager>().ColorChangeHairs("133164253");
 
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 4;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.HairColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 0;
             this.GameManager.GetComponent<GameManager>().Replacement();
             this.GameManager.GetComponent<GameManager>().ColorChangeHairs("225085025");
 
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 3;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShoesColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 6;
             this.GameManager.GetComponent<GameManager>().Replacement();
             this.GameManager.GetComponent<GameManager>().ColorChangeHairs("133164253");
 
-            // Categories 5 to 10 get items but no colour call.
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 5;
+            // Eyes, brows, mouth, nose and glasses get items but no colour call.
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.EyeColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 0;
             this.GameManager.GetComponent<GameManager>().Replacement();
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 7;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.BrowsColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 7;
             this.GameManager.GetComponent<GameManager>().Replacement();
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 8;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.MouthColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 1;
             this.GameManager.GetComponent<GameManager>().Replacement();
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 9;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.NoseColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 1;
             this.GameManager.GetComponent<GameManager>().Replacement();
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 10;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.GlasColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 9;
             this.GameManager.GetComponent<GameManager>().Replacement();
 
@@ -101,49 +101,49 @@ public class ClickDefault : MonoBehaviour {
 
             // The character 2 preset uses the same categories and options as character 1, but
             // skips colours for the first two picks.
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 1;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.PantsColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 3;
             this.GameManager.GetComponent<GameManager>().Replacement();
            
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 2;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShirtColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 8;
             this.GameManager.GetComponent<GameManager>().Replacement();
          
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 4;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.HairColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 0;
             this.GameManager.GetComponent<GameManager>().Replacement();
             this.GameManager.GetComponent<GameManager>().ColorChangeHairs("225085025");
 
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 3;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.ShoesColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 6;
             this.GameManager.GetComponent<GameManager>().Replacement();
             this.GameManager.GetComponent<GameManager>().ColorChangeHairs("133164253");
             
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 5;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.EyeColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 0;
             this.GameManager.GetComponent<GameManager>().Replacement();
             
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 7;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.BrowsColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 7;
             this.GameManager.GetComponent<GameManager>().Replacement();
             
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 8;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.MouthColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 1;
             this.GameManager.GetComponent<GameManager>().Replacement();
             
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 9;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.NoseColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 1;
             this.GameManager.GetComponent<GameManager>().Replacement();
         
 
-            CanvasControler.GetComponent<CanvasController>().SelectButon = 10;
+            CanvasControler.GetComponent<CanvasController>().SelectButon = (int)ChangeColor.GlasColor;
             this.GameManager.GetComponent<GameManager>().OptionNum = 9;
             this.GameManager.GetComponent<GameManager>().Replacement();
 
